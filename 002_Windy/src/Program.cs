@@ -1,0 +1,23 @@
+using System;
+using System.Windows.Forms;
+
+namespace Windy
+{
+	internal static class Program
+	{
+		/// <summary>
+		/// Holds the form that keeps the program running; the setup screen hands it on to the
+		/// login form.
+		/// </summary>
+		public static ApplicationContext ac;
+
+		[STAThread]
+		private static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			ac = new ApplicationContext(new SetupForm());
+			Application.Run(ac);
+		}
+	}
+}
