@@ -144,6 +144,7 @@ namespace Windy
 
 		private void SetupForm_Load(object sender, EventArgs e)
 		{
+			DriverSetting();
 		}
 
 		private void btnClose_Click(object sender, EventArgs e)
