@@ -4,17 +4,6 @@ namespace Windy
 {
 	public class LoginForm : Form
 	{
-		private System.ComponentModel.IContainer components;
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
 		private void InitializeComponent()
 		{
 			SuspendLayout();

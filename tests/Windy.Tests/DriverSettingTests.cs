@@ -27,6 +27,8 @@ namespace Windy.Tests
                     File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
                 }
             }
+            // The config is copied from the program's own folder, where an earlier run may have
+            // recorded the check.
             var settings = Settings();
             settings.AppSettings.Settings.Remove("driverSetting");
             settings.Save();
