@@ -14,8 +14,6 @@ namespace Windy
 		[STAThread]
 		private static void Main()
 		{
-			Application.EnableVisualStyles();
-			Application.SetCompatibleTextRenderingDefault(false);
 			ac = new ApplicationContext(new SetupForm());
 			Application.Run(ac);
 		}
