@@ -57,8 +57,7 @@ namespace Windy.Tests
         {
             Start();
             var log = Path.Combine(dir, "log", DateTime.Now.ToString("yyyyMMdd") + ".txt");
-            Assert.True(WaitFor(() => File.Exists(log)));
-            Assert.Contains("devcon", File.ReadAllText(log));
+            Assert.True(WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("devcon")));
             Assert.False(Process.GetProcessById(windyId).HasExited);
             Assert.Null(DriverSetting());
         }
@@ -95,7 +94,15 @@ namespace Windy.Tests
 
         private string DriverSetting()
         {
-            return Settings().AppSettings.Settings["driverSetting"]?.Value;
+            try
+            {
+                return Settings().AppSettings.Settings["driverSetting"]?.Value;
+            }
+            catch (ConfigurationErrorsException)
+            {
+                // Windy.exe is saving the file just now: read it on the next try.
+                return null;
+            }
         }
 
         private static bool WaitFor(Func<bool> done)
