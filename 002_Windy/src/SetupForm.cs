@@ -191,28 +191,24 @@ namespace Windy
 
 		private void DriverSetting()
 		{
-			OperatingSystem oSVersion = Environment.OSVersion;
-			_ = oSVersion.Version;
-			bool flag = false;
-			ProcessStartInfo processStartInfo = null;
-			Process process = null;
-			string text = "";
+			OperatingSystem osVersion = Environment.OSVersion;
+			bool is64Bit = false;
 			try
 			{
 				// A syswow64 folder is taken to mean 64-bit Windows, which selects the _64 devcon
 				// and driver folders.
 				if (Directory.Exists("C:\\windows\\syswow64"))
 				{
-					flag = true;
+					is64Bit = true;
 				}
-				processStartInfo = new ProcessStartInfo();
-				process = new Process();
+				ProcessStartInfo processStartInfo = new ProcessStartInfo();
+				Process process = new Process();
 				processStartInfo.UseShellExecute = false;
 				processStartInfo.CreateNoWindow = true;
 				processStartInfo.RedirectStandardInput = true;
 				processStartInfo.RedirectStandardOutput = true;
 				processStartInfo.RedirectStandardError = true;
-				if (flag)
+				if (is64Bit)
 				{
 					processStartInfo.FileName = Application.StartupPath + "\\driver\\devcon_64";
 				}
@@ -225,11 +221,11 @@ namespace Windy
 				process.Start();
 				// Output is read to the end before WaitForExit so the wait cannot block on a full
 				// output pipe.
-				text = process.StandardOutput.ReadToEnd();
+				string output = process.StandardOutput.ReadToEnd();
 				// Any output other than empty or exactly "No matching devices found." plus a
 				// newline counts as the filter being present, so the method returns without
 				// installing or writing driverSetting.
-				if (text != null && !text.Equals("") && !text.Equals("No matching devices found." + Environment.NewLine))
+				if (output != null && !output.Equals("") && !output.Equals("No matching devices found." + Environment.NewLine))
 				{
 					process.WaitForExit();
 					process.Close();
@@ -237,7 +233,7 @@ namespace Windy
 				}
 				process.WaitForExit();
 				process.Close();
-				if (flag)
+				if (is64Bit)
 				{
 					Process.Start(".\\driver\\devcon_64", "remove serial*filter*");
 				}
@@ -247,12 +243,12 @@ namespace Windy
 				}
 				// Only NT 5.1, 6.1 and 6.2 install a driver, from the XP, WIN7 and WIN10 folders.
 				// Every other version installs nothing.
-				switch (oSVersion.Platform)
+				switch (osVersion.Platform)
 				{
 				case PlatformID.Win32Windows:
-					if (oSVersion.Version.Major == 4)
+					if (osVersion.Version.Major == 4)
 					{
-						switch (oSVersion.Version.Minor)
+						switch (osVersion.Version.Minor)
 						{
 						case 0:
 							break;
@@ -264,18 +260,18 @@ namespace Windy
 					}
 					break;
 				case PlatformID.Win32NT:
-					if (oSVersion.Version.Major == 4)
+					if (osVersion.Version.Major == 4)
 					{
 						break;
 					}
-					if (oSVersion.Version.Major == 5)
+					if (osVersion.Version.Major == 5)
 					{
-						switch (oSVersion.Version.Minor)
+						switch (osVersion.Version.Minor)
 						{
 						default:
 							break;
 						case 1:
-							if (flag)
+							if (is64Bit)
 							{
 								Process.Start(".\\driver\\devcon_64", "install .\\driver\\XP_x64\\SerialFilter.inf SerialFilter");
 							}
@@ -291,16 +287,16 @@ namespace Windy
 					}
 					else
 					{
-						if (oSVersion.Version.Major != 6)
+						if (osVersion.Version.Major != 6)
 						{
 							break;
 						}
-						switch (oSVersion.Version.Minor)
+						switch (osVersion.Version.Minor)
 						{
 						default:
 							break;
 						case 1:
-							if (flag)
+							if (is64Bit)
 							{
 								Process.Start(".\\driver\\devcon_64", "install .\\driver\\WIN7_x64\\SerialFilter.inf SerialFilter");
 							}
@@ -312,7 +308,7 @@ namespace Windy
 						case 0:
 							break;
 						case 2:
-							if (flag)
+							if (is64Bit)
 							{
 								Process.Start(".\\driver\\devcon_64", "install .\\driver\\WIN10_x64\\SerialFilter.inf SerialFilter");
 							}
