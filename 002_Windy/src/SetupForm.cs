@@ -133,7 +133,7 @@ namespace Windy
 			StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			Text = "여비서(Windy)";
 			TopMost = true;
-			base.Load += new System.EventHandler(SetupForm_Load);
+			Load += new System.EventHandler(SetupForm_Load);
 			ResumeLayout(false);
 		}
 
