@@ -36,8 +36,7 @@ namespace Windy.Pos
                 {
                     IntPtr hSrcDC = gsrc.GetHdc();
                     IntPtr hDC = gdest.GetHdc();
-                    const int retval = 13369376; //(int)CopyPixelOperation.SourceCopy
-                    BitBlt(hDC, 0, 0, 1, 1, hSrcDC, location.X, location.Y, retval);
+                    BitBlt(hDC, 0, 0, 1, 1, hSrcDC, location.X, location.Y, (int)CopyPixelOperation.SourceCopy);
                     gdest.ReleaseHdc();
                     gsrc.ReleaseHdc();
                 }
