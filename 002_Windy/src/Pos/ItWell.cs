@@ -17,10 +17,10 @@ namespace Windy.Pos
         {
             var point = new Point(50, 100);
             var c = GetColorAt(point);
-            if (Enumerable.Contains(Enumerable.Range(245,255), c.R) || Enumerable.Contains(Enumerable.Range(0,10), c.R))
+            if (Enumerable.Range(245, 255).Contains(c.R) || Enumerable.Range(0, 10).Contains(c.R))
             {
-                if (Enumerable.Contains(Enumerable.Range(105,125),c.G) &&
-                    Enumerable.Contains(Enumerable.Range(154,174), c.B))
+                if (Enumerable.Range(105, 125).Contains(c.G) &&
+                    Enumerable.Range(154, 174).Contains(c.B))
                 {
                     return true;
                 }
