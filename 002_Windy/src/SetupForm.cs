@@ -157,7 +157,7 @@ namespace Windy
 
 		private void btnYes_Click(object sender, EventArgs e)
 		{
-			movePrintSettingForm("true");
+			moveLoginForm("true");
 		}
 
 		private void btnTablet_Click(object sender, EventArgs e)
@@ -165,21 +165,21 @@ namespace Windy
 			// Tablet and Manual both set Tablet to true. Yes and No leave any earlier Tablet value
 			// as it was.
 			AppSettings.AddUpdateAppSettings("Tablet", "true");
-			movePrintSettingForm("true");
+			moveLoginForm("true");
 		}
 
 		private void btnManual_Click(object sender, EventArgs e)
 		{
 			AppSettings.AddUpdateAppSettings("Tablet", "true");
-			movePrintSettingForm("false");
+			moveLoginForm("false");
 		}
 
 		private void btnNo_Click(object sender, EventArgs e)
 		{
-			movePrintSettingForm("false");
+			moveLoginForm("false");
 		}
 
-		private void movePrintSettingForm(string setting)
+		private void moveLoginForm(string setting)
 		{
 			AppSettings.AddUpdateAppSettings("Setup", setting);
 			LoginForm loginForm = new LoginForm();
